@@ -13,29 +13,29 @@ public class movecam : MonoBehaviour
     /// <summary>
     /// 0 means idle; 1, 2 and 3 glide toward position2, position3 and position1.
     /// </summary>
-    int m = 0;
+    int stage = 0;
     // Start is called before the first frame update
     void Start()
     {
         moveit = false;
         moveback = false;
-        m = 0;
+        stage = 0;
     }
 
     // Update is called once per frame
     public void Update()
     {
-        print(m);
-        if (m==1)
+        print(stage);
+        if (stage==1)
         {
             movecamm1();
 
         }
-        if (m==2)
+        if (stage==2)
         {
             movecamm2();
         }
-        if (m==3)
+        if (stage==3)
         {
             movecamm3();
         }
@@ -68,27 +68,27 @@ public class movecam : MonoBehaviour
     public void Movefrontcam()
     {
         print("btn pressed");
-        if (m == 0)
+        if (stage == 0)
         {
-            m = 1;
-            print(m);
+            stage = 1;
+            print(stage);
 
         }
-        else if (m==1)
+        else if (stage==1)
         {
-            m = 2;
-            print(m);
+            stage = 2;
+            print(stage);
         }
-        else if (m==2)
+        else if (stage==2)
         {
-            m = 3;
-            print(m);
+            stage = 3;
+            print(stage);
         }
-        else if(m==3)
+        else if(stage==3)
         {
             // Wraps to 1, not 0, so after the first press the camera always has a target.
-            m = 1;
-            print(m);
+            stage = 1;
+            print(stage);
         }
     }
     public void movebackcam()
